@@ -11,6 +11,7 @@ public class Tests : ManagerBase, ICommandReceiver
 
     public Tests() : base(null)
     {
+        CommandReceiver = this;
     }
 
     public object CommandReceived(string commandName, object[] commandData, string sourceAddress)
@@ -22,7 +23,6 @@ public class Tests : ManagerBase, ICommandReceiver
     [Fact]
     public void ExecuteCommandHandsRequestToReceiver()
     {
-        CommandReceiver = this;
         var data = new object[] { 1, "b" };
         var response = ExecuteCommand(new Request("Run", data, "host"));
         Assert.Equal(new object[] { "Run", data, "host" }, received);
@@ -34,7 +34,6 @@ public class Tests : ManagerBase, ICommandReceiver
     [Fact]
     public void ExecuteCommandFlagsReceiverError()
     {
-        CommandReceiver = this;
         var response = ExecuteCommand(new Request("Fail", null, "host"));
         Assert.True(response.CommandProcessError);
         Assert.Null(response.CommandResult);
