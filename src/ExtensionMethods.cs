@@ -8,7 +8,7 @@ namespace POPsServiceClient
     internal static class ExtensionMethods
     {
 
-        public static async Task<Response> TimeoutAfter(this Task<Response> task, CancellationTokenSource cancellationToken, TimeSpan timeout)
+        public static async Task<Response> TimeoutAfter(this Task<Response> task, CancellationTokenSource cancellationTokenSource, TimeSpan timeout)
         {
             using (var timeoutCancellationTokenSource = new CancellationTokenSource())
             {
@@ -28,9 +28,9 @@ namespace POPsServiceClient
 
                 // On timeout, the caller's source is cancelled, at most once, so cooperative work
                 // can stop.
-                if (cancellationToken != null && !cancellationToken.IsCancellationRequested)
+                if (cancellationTokenSource != null && !cancellationTokenSource.IsCancellationRequested)
                 {
-                    cancellationToken?.Cancel();
+                    cancellationTokenSource?.Cancel();
                 }
 
                 throw new TimeoutException("The operation has timed out.");
