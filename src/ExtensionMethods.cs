@@ -30,7 +30,7 @@ namespace POPsServiceClient
                 // can stop.
                 if (cancellationTokenSource != null && !cancellationTokenSource.IsCancellationRequested)
                 {
-                    cancellationTokenSource?.Cancel();
+                    cancellationTokenSource.Cancel();
                 }
 
                 throw new TimeoutException("The operation has timed out.");
