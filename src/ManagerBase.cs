@@ -32,8 +32,7 @@ namespace POPsServiceClient
                 // Any exception here, including a null receiver or command, is caught below. No
                 // exception ever leaves this method; the only failure signal is
                 // CommandProcessError.
-                var data = CommandReceiver.CommandReceived(command.CommandName, command.CommandData, command.SourceAddress);
-                response.CommandResult = data;
+                response.CommandResult = CommandReceiver.CommandReceived(command.CommandName, command.CommandData, command.SourceAddress);
             }
             catch (System.Exception)
             {
