@@ -34,7 +34,7 @@ namespace POPsServiceClient
                 // CommandProcessError.
                 response.CommandResult = CommandReceiver.CommandReceived(command.CommandName, command.CommandData, command.SourceAddress);
             }
-            catch (System.Exception)
+            catch (Exception)
             {
                 // The exception detail is dropped. Callers see only this flag, with CommandResult
                 // left null.
